@@ -1,0 +1,23 @@
+using System;
+using UniRx;
+using VELBEVEX.Network.Common;
+
+namespace Drabelor.MasterData
+{
+    /// <summary>
+    /// NGワードマスターデータを提供するインターフェイスです
+    /// </summary>
+    public interface INgWordMaster
+    {
+        /// <summary>
+        /// ロードします
+        /// </summary>
+        /// <returns></returns>
+        IObservable<Unit> Load();
+
+        /// <summary>
+        /// 全てのNGワードマスターデータを取得する
+        /// </summary>
+        NgWordMasterData.NgWordMasterDictionary GetNgWordAll();
+    }
+}
