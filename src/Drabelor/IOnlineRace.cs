@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using Turf;
 using UniRx;
-using VELBEVEX.Network.Common;
+using static VELBEVEX.Network.Common;
 
 namespace Drabelor
 {

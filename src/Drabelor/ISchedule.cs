@@ -2,7 +2,7 @@
 
 using System.Collections.Generic;
 using VELBEVEX.Network;
-using VELBEVEX.Network.Common;
+using static VELBEVEX.Network.Common;
 
 namespace Drabelor
 {

@@ -62,6 +62,7 @@ namespace Turf
 
 	public enum RunningStyle
 	{
+		NONE = 0,
 		R1 = 1,
 		R2 = 2,
 		R3 = 3,

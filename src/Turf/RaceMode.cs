@@ -13,5 +13,6 @@ namespace Turf
 		OnlineOfficialViewing,		//オンライン観戦オリジナル
 		OnlineOwnersViewing,		//オンライン観戦オーナー
 		PickupRace,				//リアルタイムで更新されるピッチアップレース
+		Invalid = -1,			//レースなし
 	}
 }

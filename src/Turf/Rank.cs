@@ -3,6 +3,7 @@ namespace Turf
 	//条件別の適性
 	public enum Rank
 	{
+		First = 1,	// 着順の1着
 		D = 1,
 		C = 2,
 		B = 3,

@@ -1,6 +1,6 @@
 using System;
 using UniRx;
-using VELBEVEX.Network.Common;
+using static VELBEVEX.Network.Common;
 
 namespace Drabelor.MasterData
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UniRx;
-using VELBEVEX.Network.Item;
+using static VELBEVEX.Network.Item;
 
 namespace Drabelor.MasterData
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using VELBEVEX.Network.UserAssets.ResponseBody.BasicData;
+using static VELBEVEX.Network.UserAssets.ResponseBody.BasicData;
 
 namespace Drabelor.MasterData
 {

@@ -4,7 +4,7 @@ using UnityEngine;
 using UniRx;
 using Drabelor.UnityUtil;
 using VELBEVEX.Network;
-using VELBEVEX.Network.Common;
+using static VELBEVEX.Network.Common;
 
 namespace Drabelor.Sound
 {

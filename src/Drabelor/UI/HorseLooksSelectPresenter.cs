@@ -1,5 +1,5 @@
 using System.Linq;
-using VELBEVEX.Network.UserInformation;
+using static VELBEVEX.Network.UserInformation;
 using UnityEngine;
 using UnityEngine.UI;
 using UniRx;

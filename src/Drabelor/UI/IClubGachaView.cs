@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UniRx;
-using VELBEVEX.Network.UserAssets.ResponseBody.BasicData;
+using static VELBEVEX.Network.UserAssets.ResponseBody.BasicData;
 
 namespace Drabelor.UI
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine.UI;
-using VELBEVEX.Network.Common;
+using static VELBEVEX.Network.Common;
 
 namespace Drabelor.UI
 {

@@ -1,5 +1,5 @@
-using VELBEVEX.Network.MartListSmallHorse.ResponseBody.BasicData;
-using VELBEVEX.Network.Common;
+using static VELBEVEX.Network.MartListSmallHorse.ResponseBody.BasicData;
+using static VELBEVEX.Network.Common;
 using System;
 using System.Collections.Generic;
 using UniRx;

@@ -1,5 +1,5 @@
 using System;
-using VELBEVEX.Network.Common;
+using static VELBEVEX.Network.Common;
 using UniRx;
 
 

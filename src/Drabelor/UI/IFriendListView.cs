@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine.UI;
 using Drabelor.UserData;
-using VELBEVEX.Network.Common;
+using static VELBEVEX.Network.Common;
 
 namespace Drabelor.UI
 {

@@ -1,6 +1,7 @@
 using UniRx;
 using Turf;
 using Turf.Training;
+using Course = Turf.Training.Course;
 
 namespace Drabelor.UI
 {

@@ -15,7 +15,6 @@ using LinqUtil;
 using TimeSpanExtentions;
 using Drabelor.MasterData;
 using Drabelor.Server;
-using Drabelor.Scene;
 using Drabelor.Sound;
 
 namespace Drabelor.UI

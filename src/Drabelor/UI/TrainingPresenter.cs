@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using Turf;
 using Turf.Training;
+using Course = Turf.Training.Course;
 using DG.Tweening;
 using UniRx;
 using UniRx.Triggers;

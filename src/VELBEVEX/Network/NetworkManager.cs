@@ -1,0 +1,49 @@
+using UnityEngine;
+
+namespace VELBEVEX.Network
+{
+	/// <summary>
+	/// Runs the API calls and holds the session. The server address comes from the
+	/// VELBEVEX.Network.Config settings asset in Resources unless it is set.
+	/// </summary>
+	public class NetworkManager : SingletonMonoBehaviour<NetworkManager>
+	{
+		public const string ConfigName = "VELBEVEX.Network.Config";
+
+		private static string serverAddress;
+
+		public static string ServerAddress
+		{
+			get { return serverAddress ?? (serverAddress = Resources.Load<NetworkConfig>(ConfigName).ServerAddress); }
+			set { serverAddress = value; }
+		}
+
+		public static float TimeOutSeconds
+		{
+			get { return Resources.Load<NetworkConfig>(ConfigName).TimeOutSeconds; }
+		}
+
+		/// <summary>
+		/// The session of the logged-in user; sent with each call while set.
+		/// </summary>
+		public static string SessionId { get; set; }
+
+		public static void LogOut()
+		{
+			SessionId = null;
+			Debug.Log("NetworkManager: logged out.");
+		}
+	}
+
+	/// <summary>
+	/// Settings asset for the game server.
+	/// </summary>
+	public class NetworkConfig : ScriptableObject
+	{
+		[SerializeField] private string serverAddress;   // APIサーバのアドレス。
+		[SerializeField] private float  timeOutSeconds;  // 通信のタイムアウト設定(秒)。
+
+		public string ServerAddress { get { return serverAddress; } }
+		public float TimeOutSeconds { get { return timeOutSeconds; } }
+	}
+}
