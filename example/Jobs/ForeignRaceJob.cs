@@ -12,6 +12,9 @@ namespace Example
     /// </summary>
     public static class ForeignRaceJob
     {
+        public const string Name = "foreign-race";
+        public const string About = "J4: which horses may enter each overseas race";
+
         public static void Run(string[] args)
         {
             var input = Stage.Json(args, "foreign-race.json");

@@ -12,6 +12,9 @@ namespace Example
     /// </summary>
     public static class UnixTimeJob
     {
+        public const string Name = "unixtime";
+        public const string About = "J5: unix time both ways, a map by key, the user horse of a race";
+
         public static void Run(string[] args)
         {
             var input = Stage.Json(args, "unixtime.json");

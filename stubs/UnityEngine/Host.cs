@@ -62,13 +62,19 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Steps frames until the condition holds; false if it did not within maxFrames.</summary>
-        public static bool RunUntil(Func<bool> condition, int maxFrames = 100000)
+        /// <summary>Steps frames until the condition holds; false if it did not within maxFrames.
+        /// With paced, each frame also waits out its real time, for what runs on the wall clock
+        /// (downloads, server calls).</summary>
+        public static bool RunUntil(Func<bool> condition, int maxFrames = 100000, bool paced = false)
         {
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            var start = Time.time;
             for (int i = 0; i < maxFrames; i++)
             {
                 if (condition()) return true;
                 StepOne();
+                var wait = (int)((Time.time - start) * 1000 - clock.ElapsedMilliseconds);
+                if (paced && wait > 0) System.Threading.Thread.Sleep(wait);
             }
             return condition();
         }
@@ -229,6 +235,11 @@ namespace UnityEngine
                     Coroutines.Remove(co);
                     return;
                 }
+                if (co.IsDone)
+                {
+                    // Stopped from inside its own step.
+                    return;
+                }
                 if (!moved)
                 {
                     co.Stack.Pop();
@@ -259,7 +270,10 @@ namespace UnityEngine
         public static float unscaledDeltaTime { get { return deltaTime; } }
         public static float time { get; private set; }
         public static float unscaledTime { get { return time; } }
-        public static float realtimeSinceStartup { get { return time; } }
+        private static readonly System.Diagnostics.Stopwatch Clock = System.Diagnostics.Stopwatch.StartNew();
+
+        /// <summary>Real time, as in Unity: the wall clock since the program started.</summary>
+        public static float realtimeSinceStartup { get { return (float)Clock.Elapsed.TotalSeconds; } }
         public static float timeSinceLevelLoad { get { return time; } }
         public static int frameCount { get; private set; }
         public static float timeScale { get; set; } = 1f;

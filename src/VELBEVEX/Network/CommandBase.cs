@@ -43,8 +43,8 @@ namespace VELBEVEX.Network
 				headers["Session-Id"] = NetworkManager.SessionId;
 			}
 			var www = new WWW(url, Encoding.UTF8.GetBytes(JsonUtility.ToJson(this)), headers);
-			var limit = Time.time + NetworkManager.TimeOutSeconds;
-			while (!www.isDone && Time.time < limit)
+			var limit = Time.realtimeSinceStartup + NetworkManager.TimeOutSeconds;
+			while (!www.isDone && Time.realtimeSinceStartup < limit)
 			{
 				yield return null;
 			}
