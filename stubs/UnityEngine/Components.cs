@@ -24,7 +24,9 @@ namespace UnityEngine
             get
             {
                 if (!this.playing || this.clip == null || Time.time < this.startedAt) return false;
-                return this.loop || Time.time - this.startedAt < this.clip.length;
+                // Game time adds up float frame times (60 frames of 1/60 s give 0.9999997 s), so a
+                // clip counts as over within the same slack as a timer of its length.
+                return this.loop || Time.time - this.startedAt < this.clip.length - 1e-4f;
             }
         }
 
@@ -44,7 +46,7 @@ namespace UnityEngine
 
         public void Stop()
         {
-            if (this.playing) Host.Trace("sound " + (this.clip == null ? "(none)" : this.clip.name) + " stopped");
+            if (this.isPlaying) Host.Trace("sound " + (this.clip == null ? "(none)" : this.clip.name) + " stopped");
             this.playing = false;
         }
 
