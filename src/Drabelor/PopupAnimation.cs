@@ -17,6 +17,10 @@ namespace Drabelor
 
         private AsyncSubject<Unit> opened = new AsyncSubject<Unit>();
 
+        // The running opening or closing, stopped when the other starts, so a closing cut short
+        // by a new opening does not hide the popup.
+        private Tween tween;
+
         public bool IsActive { get; private set; }
 
         public bool IsPlaying { get; private set; }
@@ -27,7 +31,8 @@ namespace Drabelor
             this.IsPlaying = true;
             var opening = this.opened;
             this.transform.localScale = Vector3.zero;
-            this.transform.DOScale(1f, this.duration).OnComplete(() =>
+            this.tween?.Kill();
+            this.tween = this.transform.DOScale(1f, this.duration).OnComplete(() =>
             {
                 this.IsPlaying = false;
                 opening.OnNext(Unit.Default);
@@ -56,7 +61,8 @@ namespace Drabelor
             }
             this.IsActive = false;
             this.IsPlaying = true;
-            this.transform.DOScale(0f, this.duration).OnComplete(() =>
+            this.tween?.Kill();
+            this.tween = this.transform.DOScale(0f, this.duration).OnComplete(() =>
             {
                 this.IsPlaying = false;
                 this.gameObject.SetActive(false);
