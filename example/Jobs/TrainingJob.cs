@@ -28,15 +28,7 @@ namespace Example
             {
                 Stage.Print("== " + (string)scenario["name"]);
                 Reset();
-                Game(input["horse"]);
-                var training = GameController.Instance.ForTraining;
-                training.Course = TrainingSelectJob.Parse<Course>(scenario["course"]);
-                training.Run = TrainingSelectJob.Parse<Turf.Training.Run>(scenario["run"]);
-                training.TrainersComment = (string)scenario["comment"];
-                var club = (Club)GameController.Instance.Club;
-                club.Id = (int)scenario["club"]["id"];
-                club.ClubName = (string)scenario["club"]["name"];
-                var presenter = Build();
+                var presenter = Start(input["horse"], scenario);
                 var presses = scenario["fire1"].Select(t => (float)t).ToList();
                 var shown = new string[0];
                 Host.RunUntil(() =>
@@ -47,20 +39,31 @@ namespace Example
                         Host.Press("Fire1");
                         presses.RemoveAt(0);
                     }
-                    if (presenter == null || Time.time == 0)
+                    // Nothing to show before the first frame, nor once the result scene is in.
+                    if (presenter != null && Time.time > 0)
                     {
-                        return Time.time > 12f;
-                    }
-                    var now = Show(presenter);
-                    var changed = now.Where((part, i) => i >= shown.Length || shown[i] != part).ToArray();
-                    if (changed.Length > 0)
-                    {
-                        Stage.Print("  " + Time.time.ToString("0.00") + "s " + string.Join(", ", changed));
-                        shown = now;
+                        shown = PrintChanged(shown, Show(presenter));
                     }
                     return Time.time > 12f;
                 });
             }
+        }
+
+        /// <summary>
+        /// The game's state for one case (the horse, the course, the run, the comment, the club)
+        /// and the training scene over it.
+        /// </summary>
+        public static TrainingPresenter Start(JToken horse, JToken scenario)
+        {
+            Game(horse);
+            var training = GameController.Instance.ForTraining;
+            training.Course = TrainingSelectJob.Parse<Course>(scenario["course"]);
+            training.Run = TrainingSelectJob.Parse<Turf.Training.Run>(scenario["run"]);
+            training.TrainersComment = (string)scenario["comment"];
+            var club = (Club)GameController.Instance.Club;
+            club.Id = (int)scenario["club"]["id"];
+            club.ClubName = (string)scenario["club"]["name"];
+            return Build();
         }
 
         /// <summary>
@@ -115,6 +118,19 @@ namespace Example
             Stage.Set(presenter, "trainersComment", Stage.Text("TrainersComment", root.transform));
             Host.RegisterScene("TrainingResult", () => { });
             return presenter;
+        }
+
+        /// <summary>
+        /// Prints, after the game time, the parts of the screen that differ from those shown before.
+        /// </summary>
+        public static string[] PrintChanged(string[] shown, string[] now)
+        {
+            var changed = now.Where((part, i) => i >= shown.Length || shown[i] != part).ToArray();
+            if (changed.Length > 0)
+            {
+                Stage.Print("  " + Time.time.ToString("0.00") + "s " + string.Join(", ", changed));
+            }
+            return now;
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Drabelor;
 using Drabelor.UI;
+using Newtonsoft.Json.Linq;
 using Turf;
 using UnityEngine;
 using UnityEngine.UI;
@@ -26,10 +27,9 @@ namespace Example
             {
                 Stage.Print("== " + (string)scenario["name"]);
                 TrainingJob.Reset();
-                var horse = TrainingJob.Game(scenario["horse"]);
-                var effect = scenario["effect"].ToObject<DifferenceHorseParameters>();
-                GameController.Instance.ForTraining.TrainingEffect = effect;
-                var presenter = Build();
+                var presenter = Start(scenario);
+                var horse = GameController.Instance.RaceHorses.CurrentHorse;
+                var effect = GameController.Instance.ForTraining.TrainingEffect;
                 var shown = new string[0];
                 for (var step = 0; step <= 14; step++)
                 {
@@ -38,16 +38,21 @@ namespace Example
                     {
                         cutin.gameObject.name = "cut-in " + cutin.GetComponent<Image>().sprite.name;
                     }
-                    var now = Show(presenter.transform.Find("Parameters"));
-                    var changed = now.Where((part, i) => i >= shown.Length || shown[i] != part).ToArray();
-                    if (changed.Length > 0)
-                    {
-                        Stage.Print("  " + Time.time.ToString("0.00") + "s " + string.Join(", ", changed));
-                    }
-                    shown = now;
+                    shown = TrainingJob.PrintChanged(shown, Show(presenter.transform.Find("Parameters")));
                 }
                 Stage.Print("  horse now: speed " + horse.HorseParam.Speed + ", weight " + horse.HorseParam.Weight + ", DiffDiffWeight " + effect.DiffDiffWeight);
             }
+        }
+
+        /// <summary>
+        /// The game's state for one case (the horse after training, the training effect) and the
+        /// result scene over it.
+        /// </summary>
+        public static TrainingResultPresenter Start(JToken scenario)
+        {
+            TrainingJob.Game(scenario["horse"]);
+            GameController.Instance.ForTraining.TrainingEffect = scenario["effect"].ToObject<DifferenceHorseParameters>();
+            return Build();
         }
 
         /// <summary>
