@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine (AudioSource, Animator, Animation, TextMesh, Font, Canvas,
 // CanvasGroup): not Unity's code. Audio plays for its clip's length in game time. An Animator has
 // no graph here: a trigger moves it to the state of that name on its next update, and the state
-// holds until the next one. What a player would see or hear is also told to Host.Traced.
+// holds until the next one, or for its length where the host gave one. What a player would see
+// or hear is also told to Host.Traced.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -120,6 +121,10 @@ namespace UnityEngine
             if (!this.isActiveAndEnabled) return false;
             if (this.triggers.Count > 0) this.Play(this.triggers.Last());
             this.triggers.Clear();
+            float length;
+            if (!Host.StateLengths.TryGetValue(this.state, out length)) return true;
+            if (Time.time - this.stateStarted < length) return false;
+            this.Play("Default");
             return true;
         }
     }

@@ -18,6 +18,7 @@ namespace UnityEngine
         internal static readonly Dictionary<string, Action> SceneBuilders = new Dictionary<string, Action>();
         internal static readonly List<Action> FrameStartActions = new List<Action>();
         internal static readonly HashSet<Animator> Animators = new HashSet<Animator>();
+        internal static readonly Dictionary<string, float> StateLengths = new Dictionary<string, float>();
 
         /// <summary>What a player would see or hear outside the texts: sounds, animator triggers,
         /// scene loads.</summary>
@@ -35,6 +36,13 @@ namespace UnityEngine
         public static void RegisterScene(string sceneName, Action build)
         {
             SceneBuilders[sceneName] = build;
+        }
+
+        /// <summary>Gives animator states of this name a clip of the seconds: such a state ends by
+        /// itself and goes back to "Default", as a state with an exit time does.</summary>
+        public static void RegisterStateLength(string state, float seconds)
+        {
+            StateLengths[state] = seconds;
         }
 
         /// <summary>Makes Input.GetButtonDown(button) true during the next frame.</summary>
@@ -90,6 +98,7 @@ namespace UnityEngine
             SceneBuilders.Clear();
             FrameStartActions.Clear();
             Animators.Clear();
+            StateLengths.Clear();
             Traced = null;
             Input.Pressed.Clear();
             Input.Down.Clear();

@@ -63,7 +63,11 @@ namespace Drabelor.UI
         private int current;
         private Subject<Unit> playing;
         private IDisposable autoNext;
-        private bool initialized;
+
+        void Awake()
+        {
+            this.view.Initialize();
+        }
 
         public List<ConversationData> Datas
         {
@@ -99,11 +103,6 @@ namespace Drabelor.UI
         /// </summary>
         public IObservable<Unit> PlayEvent(string tag, bool isLog = true, bool isSkip = true)
         {
-            if (!this.initialized)
-            {
-                this.initialized = true;
-                this.view.Initialize();
-            }
             this.lines = this.Datas.Where(d => d.Tag == tag).OrderBy(d => d.MessageId).ToList();
             this.current = 0;
             this.IsEnd = false;

@@ -400,6 +400,8 @@ namespace Drabelor.UI
 
             PlayMessageEffect(data);
 
+            PlaySound(data);
+
             Array.ForEach(buttons, i => i.SetActive(false));
             selectButtonWindow.SetActive(data.ButtonMessage.Length > 0);
             selectText.text = data.SelectMessage;
