@@ -115,6 +115,7 @@ namespace Example
         {
             var input = Stage.Json(args, "story.json");
             Stage.Reset();
+            VELBEVEX.AssetBundle.AssetLoader.Release();
             var s = Build();
             Stage.Print("backlog pressed before any line:");
             s.View.OpenBackLog(s.Controller.Logs);

@@ -66,6 +66,7 @@ namespace Example
         {
             var input = Stage.Json(args, "year-horse.json");
             Stage.Reset();
+            VELBEVEX.AssetBundle.AssetLoader.Release();
             var game = GameController.Instance;
             StoryJob.Scene story = null;
             Scene year = null;
@@ -83,7 +84,7 @@ namespace Example
                 Host.RegisterScene("YearHorse", () =>
                 {
                     year = Build(item["textures"].Select(t => (string)t).ToArray());
-                    Stage.Print("  current horse: " + game.RaceHorses.CurrentHorseParam.Name + ", screen " + Shown(year) + " while " + TextureLoader.LoadingCount + " textures load");
+                    Stage.Print("  current horse: " + game.RaceHorses.CurrentHorseParam.Name + "; textures loading: " + TextureLoader.LoadingCount + ", screen " + Shown(year));
                 });
                 SceneManager.LoadScene("Conversation", LoadSceneMode.Additive);
                 SceneManager.LoadScene("YearHorse", LoadSceneMode.Additive);
