@@ -15,7 +15,6 @@ namespace UnityEngine
         internal void Bind(GameObject go)
         {
             this.owner = go;
-            this.name = go.name;
         }
 
         public GameObject gameObject { get { return this.owner; } }

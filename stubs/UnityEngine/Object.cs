@@ -16,7 +16,22 @@ namespace UnityEngine
         private readonly int instanceId = nextId++;
         internal bool destroyed;
 
-        public string name { get; set; }
+        private string nameValue;
+
+        /// <summary>A component's name is its GameObject's, as in Unity.</summary>
+        public string name
+        {
+            get
+            {
+                var owner = (this as Component)?.gameObject;
+                return owner != null ? owner.name : this.nameValue;
+            }
+            set
+            {
+                var owner = (this as Component)?.gameObject;
+                if (owner != null) owner.name = value; else this.nameValue = value;
+            }
+        }
 
         public Object()
         {
