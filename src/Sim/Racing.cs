@@ -17,17 +17,19 @@ namespace Sim
 		float GetFirstHorseDistance();
 
 		/// <summary>
-		/// Every horse in horse-number order: horseNo is its index among RaceManager's horses.
+		/// Every horse in running order, the leader first (the announcer takes a horse's place in
+		/// this array for its place in the field); horseNo is its index among RaceManager's horses.
 		/// </summary>
 		Horse[] GetHorseDistanceArray();
 	}
 
 	/// <summary>
-	/// Replays RaceManager's recorded run in game time while it is enabled.
+	/// Replays RaceManager's recorded run in game time while it is enabled; the host may move
+	/// CurrentTime (a skip).
 	/// </summary>
 	public class Racing : MonoBehaviour, IRacing
 	{
-		public float CurrentTime { get; private set; }
+		public float CurrentTime { get; set; }
 
 		void Update()
 		{
@@ -52,7 +54,7 @@ namespace Sim
 					distance = position[0],
 					lane = position[1],
 				};
-			}).ToArray();
+			}).OrderByDescending(h => h.distance).ThenBy(h => h.horseNo).ToArray();
 		}
 	}
 
