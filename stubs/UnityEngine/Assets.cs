@@ -275,7 +275,16 @@ namespace UnityEngine
             this.url = url;
             this.postData = postData;
             this.headers = headers ?? new Dictionary<string, string>();
-            new Thread(this.Fetch) { IsBackground = true }.Start();
+            // A local file is read at once, so its load ends on the next frame as a rule; a
+            // download runs beside the frames, on the wall clock.
+            if (url.StartsWith("http://") || url.StartsWith("https://"))
+            {
+                new Thread(this.Fetch) { IsBackground = true }.Start();
+            }
+            else
+            {
+                this.Fetch();
+            }
         }
 
         public string url { get; private set; }
