@@ -110,10 +110,16 @@ namespace Drabelor.UI
     {
         public bool IsZoomed { get; private set; }
 
+        /// <summary>
+        /// The camera moves (and the log tells) only when the zoom changes.
+        /// </summary>
         public void ZoomBandage(bool zoom)
         {
-            this.IsZoomed = zoom;
-            Debug.Log("RacingSilks3dView: zoom " + (zoom ? "in on the bandages" : "out"));
+            if (zoom != this.IsZoomed)
+            {
+                this.IsZoomed = zoom;
+                Debug.Log("RacingSilks3dView: zoom " + (zoom ? "in on the bandages" : "out"));
+            }
         }
 
         public void Set(OwnerParam owner, RaceHorseParam horse)
