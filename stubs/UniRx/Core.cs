@@ -54,13 +54,6 @@ namespace UniRx
         public T3 Item3 { get; private set; }
     }
 
-    public static class Tuple
-    {
-        public static Tuple<T1, T2> Create<T1, T2>(T1 item1, T2 item2) { return new Tuple<T1, T2>(item1, item2); }
-
-        public static Tuple<T1, T2, T3> Create<T1, T2, T3>(T1 item1, T2 item2, T3 item3) { return new Tuple<T1, T2, T3>(item1, item2, item3); }
-    }
-
     public static class Disposable
     {
         internal static readonly IDisposable Empty = new AnonymousDisposable(null);

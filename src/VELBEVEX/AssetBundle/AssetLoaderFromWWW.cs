@@ -87,26 +87,13 @@ namespace VELBEVEX.AssetBundle
 					this.fail("Scene not found", assetBundleName, assetName, errorEvent);
 					return;
 				}
-				SceneManager.LoadSceneAsync(assetName, sceneMode).completed += _ =>
-				{
-					AssetBundleLog.Succeeded(assetBundleName, assetName);
-					if (completedEvent != null)
-					{
-						completedEvent(SceneManager.GetSceneByName(assetName));
-					}
-				};
+				AssetLoaderFromResources.loadScene(assetBundleName, assetName, sceneMode, completedEvent);
 			}));
 		}
 
 		public void UnloadScene(string assetBundleName, string assetName, Action completedEvent)
 		{
-			SceneManager.UnloadSceneAsync(assetName).completed += _ =>
-			{
-				if (completedEvent != null)
-				{
-					completedEvent();
-				}
-			};
+			AssetLoaderFromResources.unloadScene(assetName, completedEvent);
 		}
 
 		public void Release()
@@ -249,6 +236,16 @@ namespace VELBEVEX.AssetBundle
 
 		public void LoadScene(string assetBundleName, string assetName, LoadSceneMode sceneMode, Action<Scene> completedEvent, Action<string> errorEvent)
 		{
+			loadScene(assetBundleName, assetName, sceneMode, completedEvent);
+		}
+
+		public void UnloadScene(string assetBundleName, string assetName, Action completedEvent)
+		{
+			unloadScene(assetName, completedEvent);
+		}
+
+		internal static void loadScene(string assetBundleName, string assetName, LoadSceneMode sceneMode, Action<Scene> completedEvent)
+		{
 			SceneManager.LoadSceneAsync(assetName, sceneMode).completed += _ =>
 			{
 				AssetBundleLog.Succeeded(assetBundleName, assetName);
@@ -259,7 +256,7 @@ namespace VELBEVEX.AssetBundle
 			};
 		}
 
-		public void UnloadScene(string assetBundleName, string assetName, Action completedEvent)
+		internal static void unloadScene(string assetName, Action completedEvent)
 		{
 			SceneManager.UnloadSceneAsync(assetName).completed += _ =>
 			{
