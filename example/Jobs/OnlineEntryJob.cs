@@ -166,7 +166,7 @@ namespace Example
         {
             Host.RegisterScene("OnlineRace", () => Build());
             var screen = new Screen();
-            TackJob.Popup();
+            PopupJob.Build();
             var header = Stage.Add<HeaderController>("Header");
             Stage.Set(header, "actionPoint", screen.Header = Stage.Text("AP", header.transform));
             var root = Stage.Go("OnlineRace");

@@ -141,7 +141,7 @@ namespace Example
             SetTack(club, c["tack"]);
             game.InterSceneData.Set("*.HorseLooks.Back", from);
 
-            Popup();
+            PopupJob.Build();
             var screen = Stage.Add<HorseLooksSelectView>("HorseLooksSelect");
             foreach (var part in parts)
             {
@@ -207,23 +207,6 @@ namespace Example
         }
 
         /// <summary>
-        /// The shared popup (CommonPopup over a PopupView), hidden until a message opens it.
-        /// </summary>
-        public static CommonPopup Popup()
-        {
-            var popup = Stage.Add<CommonPopup>("CommonPopup");
-            var view = Stage.Go("PopupView", popup.transform);
-            view.SetActive(false);
-            var popupView = view.AddComponent<PopupView>();
-            Stage.Set(popupView, "title", Stage.Text("title", view.transform));
-            Stage.Set(popupView, "message", Stage.Text("message", view.transform));
-            Stage.Set(popupView, "okButton", Stage.Button("OK", view.transform));
-            Stage.Set(popupView, "cancelButton", Stage.Button("Cancel", view.transform));
-            Stage.Set(popup, "popupView", popupView);
-            return popup;
-        }
-
-        /// <summary>
         /// The open popup's title, message and buttons, or null when none is open.
         /// </summary>
         public static string PopupText()
@@ -234,7 +217,7 @@ namespace Example
                 return null;
             }
             var buttons = new[] { "OK", "Cancel" }.Where(b => view.Find(b).gameObject.activeSelf);
-            return "[" + view.Find("title").GetComponent<Text>().text + "] " + view.Find("message").GetComponent<Text>().text.Replace("\n", " ")
+            return "[" + view.Find("Title").GetComponent<Text>().text + "] " + view.Find("Message").GetComponent<Text>().text.Replace("\n", " ")
                 + " (" + string.Join("/", buttons) + ")";
         }
 
