@@ -64,6 +64,16 @@ namespace Tests
         }
 
         [Fact]
+        public void TheFavouriteNamedIsTheHorseWithTheBestMarks()
+        {
+            var race = input("commentary.json");
+            race["race"]["seed"] = 1;
+            Assert.Contains("芝1600m、1番人気はホシノキセキ", CommentaryJob.Show(race, 1f, false, false).Lines);
+            race["horses"][2]["ratings"] = new JArray(5, 5, 5, 5);
+            Assert.Contains("芝1600m、1番人気はミドリノカゼ", CommentaryJob.Show(race, 1f, false, false).Lines);
+        }
+
+        [Fact]
         public void SequencerMovesThroughTheBandsByTheLeadersDistanceAndHoldsAfterTheGoal()
         {
             var cond = setUp(input("commentary.json"), 30f, out _);

@@ -109,15 +109,23 @@ namespace Tests
             row.SetMemberData(new OnlineRaceMemberData { order = 1, horseNumber = 9, isUser = true });
             Assert.Equal("Aoi Lv.12, silk silk3, order1 on orderBg1, row RGBA(255.000, 216.000, 0.000, 1.000), number 9 on userFrame8 in RGBA(0.000, 0.000, 0.000, 1.000), clubMark0, invitation mark off",
                 OnlineListsJob.Show(row));
+            row.SetMemberData(new OnlineRaceMemberData { order = 2, horseNumber = 9 });
+            Assert.Contains("number 9 on frame8 ", OnlineListsJob.Show(row));
         }
 
         [Fact]
-        public void DeleteHorseRemovesOnlyTheFirstItemWithTheId()
+        public void DeleteHorseRemovesOnlyTheFirstItemWithTheIdAndAClearForgetsEveryHorse()
         {
             var list = registration(501, 503, 501);
             list.DeleteHorse(new OnlineHorse { OnlineHorseId = 501 });
             Host.Step(1);
             Assert.Equal("[503 No.2 Aki Sora 1600-2400m, tickets 5] [501 No.3 Kaze no Uta 1600-2400m, tickets 2]; /", OnlineListsJob.Entries(list));
+            list.ClearHorse();
+            var horse = lists["horses"].Select(OnlineEntryJob.OnlineHorse).First(h => h.OnlineHorseId == 503);
+            list.AddHorse(horse, 1);
+            list.DeleteHorse(horse);
+            Host.Step(1);
+            Assert.Equal("; /", OnlineListsJob.Entries(list));
         }
 
         [Fact]

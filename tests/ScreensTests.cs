@@ -61,6 +61,19 @@ namespace Tests
         }
 
         [Fact]
+        public void SkippingTheMiddleSlidesOnlyTheTwoScreensAndEndsOnTheTarget()
+        {
+            var screens = switcher();
+            screens.SwitchScreen(1, 0.5f);
+            Host.Run(1f);
+            screens.SwitchScreenWithSkippingMiddle(3, 0.5f);
+            Host.Run(0.25f);
+            Assert.Equal(new[] { false, true, false, true }, screens.Screens.Select(s => s.gameObject.activeSelf));
+            Host.Run(0.5f);
+            Assert.Equal("current 3, screens A@-2400 B@-1600 C@-800 D*@0, indicators <-, interactable True", ScreensJob.Shown(screens));
+        }
+
+        [Fact]
         public void CommonPopupRunsTheChosenActionAndALoadErrorLeavesForTheTitle()
         {
             Stage.Reset();

@@ -25,8 +25,14 @@ namespace Tests
             AssetLoader.Release();
             traced.Clear();
             Host.Traced += traced.Add;
-            Application.logMessageReceived += (text, stack, type) => traced.Add(text);
+            Application.logMessageReceived -= log;
+            Application.logMessageReceived += log;
             return StoryJob.Build();
+        }
+
+        private static void log(string text, string stack, LogType type)
+        {
+            traced.Add(text);
         }
 
         private static ConversationData Line(string name, string message, int speed, params bool[] pos)
@@ -127,6 +133,23 @@ namespace Tests
             Assert.Equal(new[] { true, false }, plates.Select(p => p.activeSelf));
             s.View.SetData(Line("", "a", 0, true, false, false, false), "a");
             Assert.Equal(new[] { false, false }, plates.Select(p => p.activeSelf));
+        }
+
+        [Fact]
+        public void ACharacterSentBackToThePoolTakesItsAnimatorWithIt()
+        {
+            var s = Story();
+            var line = Line("ハナ", "a", 0, false, true, false, false);
+            line.CharaIds = new[] { 0, 1 };
+            line.CharaEffects = new[] { 0, 0 };
+            s.View.SetData(line, "a");
+            s.View.Reset();
+            line = Line("ハナ", "a", 0, true, false, false, false);
+            line.CharaIds = new[] { 1, 0 };
+            line.CharaEffects = new[] { 0, 0 };
+            traced.Clear();
+            s.View.SetData(line, "a");
+            Assert.Equal(new[] { "animator Chara001: stay" }, traced.Where(t => t.StartsWith("animator")));
         }
 
         [Fact]

@@ -77,6 +77,8 @@ namespace Tests
             StrategyJob.Press(box, "submit");
             Assert.Equal("R2 R4 R3", styles());
             Assert.Equal(card, StrategyJob.Card(presenter));
+            presenter.ViewRaceCard();
+            Assert.Equal(card, StrategyJob.Card(presenter));
             Assert.Equal("最後方 (おすすめ )", StrategyJob.Toggles(box));
             Assert.Equal("", presenter.transform.Find("JockeyInfo").Find("Name").GetComponent<UnityEngine.UI.Text>().text);
         }
@@ -100,6 +102,14 @@ namespace Tests
             StrategyJob.Press(box, "R3");
             Assert.Equal("「わかりました。先行で挑みたいと思います。よろしいですか？」", StrategyJob.Comment(box));
             StrategyJob.Press(box, "R2");
+            Assert.Equal("「逃げですね。この馬にはこの戦法が一番あっていると思います。」", StrategyJob.Comment(box));
+            StrategyJob.Press(box, "R3");
+            StrategyJob.Press(box, "cancel");
+            // Tapping the style already on keeps it on and still answers, with a sound.
+            var sounds = 0;
+            Host.Traced += text => sounds += text.StartsWith("sound ") ? 1 : 0;
+            StrategyJob.Press(box, "R2");
+            Assert.Equal(1, sounds);
             Assert.Equal("「逃げですね。この馬にはこの戦法が一番あっていると思います。」", StrategyJob.Comment(box));
         }
 

@@ -38,6 +38,7 @@ namespace Tests
                 Assert.Equal("UserEquipment", sent.Api);
                 Assert.Equal(6, (int)sent.Body["bandage_f"]);
                 Assert.Equal(6, (int)sent.Body["bandage_r"]);
+                Assert.Equal(4, (int)sent.Body["earmuff"]);
                 Assert.Equal(6, GameController.Instance.User.BandageF);
             }
         }
@@ -86,12 +87,21 @@ namespace Tests
         }
 
         [Fact]
-        public void StoredTackShowsClampedTo1To15()
+        public void StoredTackShowsClampedTo1To15AndEveryPartRefreshesThePreview()
         {
             var screen = open("Home");
             Assert.Equal(1, TackJob.Part(screen, "shadowRoll").Value);
             Assert.Equal(15, TackJob.Part(screen, "hood").Value);
+            Assert.Equal(4, TackJob.Part(screen, "earMuff").Value);
             Assert.Equal(0, GameController.Instance.User.ShadowRoll);
+            var shown = "";
+            Application.LogCallback preview = (text, stack, type) => shown = text.StartsWith("RacingSilks3dView: Aoi") ? text : shown;
+            Application.logMessageReceived += preview;
+            TackJob.Part(screen, "earMuff").Value = 6;
+            Host.Step(2);
+            Application.logMessageReceived -= preview;
+            Assert.Contains("ear muff 6", shown);
+            Assert.Equal(2, TackJob.Part(open("ClubHome"), "earMuff").Value);
         }
     }
 }

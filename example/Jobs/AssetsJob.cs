@@ -41,10 +41,13 @@ namespace Example
                     Stage.Print("main asset: " + Wait(AssetLoader.OnLoadAsObservable<TextAsset>(bundle), a => a.text));
                     Host.RegisterScene(SceneName(bundle), () => Stage.Go("Paddock"));
                     Stage.Print("scene: " + Wait(AssetLoader.OnLoadSceneAsObservable(bundle), _ => string.Join(", ", SceneManager.GetSceneByName(SceneName(bundle)).GetRootGameObjects().Select(g => g.name).ToArray())));
-                    var unloaded = false;
-                    AssetLoader.UnloadScene(bundle, () => unloaded = true);
-                    Host.RunUntil(() => unloaded, 600, paced: true);
-                    Stage.Print("scene unloaded: " + !SceneManager.GetSceneByName(SceneName(bundle)).isLoaded);
+                    if (SceneManager.GetSceneByName(SceneName(bundle)).isLoaded)
+                    {
+                        var unloaded = false;
+                        AssetLoader.UnloadScene(bundle, () => unloaded = true);
+                        Host.RunUntil(() => unloaded, 600, paced: true);
+                        Stage.Print("scene unloaded: " + !SceneManager.GetSceneByName(SceneName(bundle)).isLoaded);
+                    }
                     Stage.Print("missing " + input["missing"] + ": " + Wait(AssetLoader.OnLoadAsObservable<TextAsset>((string)input["missing"], asset), a => a.text));
                     Stage.Print("platform urls (PlatformBaseUrl " + Short(AssetBundleUtil.PlatformBaseUrl) + "):");
                     foreach (var platform in new[] { RuntimePlatform.Android, RuntimePlatform.IPhonePlayer, RuntimePlatform.WindowsPlayer, RuntimePlatform.OSXPlayer, RuntimePlatform.WebGLPlayer, RuntimePlatform.LinuxPlayer })

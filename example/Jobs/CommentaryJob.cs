@@ -171,8 +171,8 @@ namespace Example
             };
             RaceManager.HorseParams = horses.Select(h => new RaceHorseParam { HorseId = (int)h["horse_id"], Name = (string)h["name"], UserHorse = (bool?)h["user"] ?? false }).ToArray();
             RaceManager.RandomSeed = (int)race["seed"];
-            // No reporters' marks or jockeys in this race (fav1 then names horse 1).
-            RaceManager.Ratings = null;
+            // Each horse's reporters' marks; the best sum is the favourite. No jockeys in this race.
+            RaceManager.Ratings = horses.Select(h => h["ratings"].Select(r => (Rating)(int)r).ToArray()).ToArray();
             RaceManager.JockeyParams = null;
             RaceManager.RunningRecord = Record(RaceManager.RaceParam.Distance, horses.Select(h => ((float)h["time"], (float)h["spurt"])).ToArray());
 

@@ -175,7 +175,7 @@ namespace Example
             screen.RaceName = race.transform.Find("raceName").GetComponent<Text>();
             screen.RaceSelect = Stage.Add<OnlineRaceSelectPresenter>("RaceSelect", root.transform);
             var select = Stage.Add<ScrollRect>("HorseSelect", root.transform);
-            screen.List = select.content = Stage.Add<RectTransform>("Content", select.transform);
+            screen.List = select.content = (RectTransform)Stage.Go("Content", select.transform).transform;
             var template = HorseView("Template", screen.List);
 
             screen.Dialog = Stage.Add<CancelableDialog>("EntryDialog", root.transform);

@@ -43,6 +43,15 @@ namespace Example
             list.ClearHorse();
             Host.Step(1);
             Stage.Print("clear: " + Entries(list));
+            foreach (int id in input["again"])
+            {
+                list.AddHorse(horses.First(h => h.OnlineHorseId == id), 1);
+                Host.Step(1);
+                Stage.Print("add " + id + " again: " + Entries(list));
+                list.DeleteHorse(horses.First(h => h.OnlineHorseId == id));
+                Host.Step(1);
+                Stage.Print("delete " + id + ": " + Entries(list));
+            }
 
             Turf.RaceManager.RaceParam = new Turf.RaceParam { HorseNum = (int)input["fieldSize"] };
             Stage.Print("members of a field of " + Turf.RaceManager.HorseNum + ":");

@@ -185,6 +185,8 @@ namespace UnityEngine.UI
             if (this.isOnValue == value) return;
             if (!value && this.groupValue != null && !this.groupValue.allowSwitchOff && !this.groupValue.ClearingAll && this.groupValue.ActiveToggles().All(t => t == this))
             {
+                // The group keeps it on, and the change is still reported, as on.
+                if (notify) this.onValueChanged.Invoke(true);
                 return;
             }
             this.isOnValue = value;
@@ -193,7 +195,7 @@ namespace UnityEngine.UI
         }
 
         /// <summary>What a tap does: an interactable toggle flips (a toggle on in a group that
-        /// cannot be switched off stays on).</summary>
+        /// cannot be switched off stays on, and reports on again).</summary>
         public void OnSubmit()
         {
             if (this.IsInteractable()) this.isOn = !this.isOn;

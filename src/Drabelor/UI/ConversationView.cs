@@ -731,6 +731,7 @@ namespace Drabelor.UI
                 currentCharas[posId].SetParent(charaPool);
                 currentCharas[posId].gameObject.SetActive(false);
                 currentCharas[posId] = null;
+                currentCharaAnims[posId] = null;
             }
 
             //同位置に同じキャラがいる場合は何もしない

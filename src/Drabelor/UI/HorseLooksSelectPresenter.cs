@@ -52,6 +52,7 @@ namespace Drabelor.UI
 				view.Pacifier.Value = Mathf.Clamp(User.Pacifier, 1, 15);
 				view.Cheek.Value = Mathf.Clamp(User.Cheek, 1, 15);
 				view.ShadowRoll.Value = Mathf.Clamp(User.ShadowRoll, 1, 15);
+				view.EarMuff.Value = Mathf.Clamp(User.Earmuff, 1, 15);
 			}
 			else
 			{
@@ -65,6 +66,7 @@ namespace Drabelor.UI
 				view.Pacifier.Value = Mathf.Clamp(Club.Pacifier, 1, 15);
 				view.Cheek.Value = Mathf.Clamp(Club.Cheek, 1, 15);
 				view.ShadowRoll.Value = Mathf.Clamp(Club.ShadowRoll, 1, 15);
+				view.EarMuff.Value = Mathf.Clamp(Club.Earmuff, 1, 15);
 
 				view.ChangeClubHorseLooks(true, User.IsClubHorseLooks);
 			}

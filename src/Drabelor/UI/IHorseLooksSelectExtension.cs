@@ -10,7 +10,7 @@ namespace Drabelor.UI
 		{
 			// ThrottleFrame(1) folds several changes in one frame, such as the four set by a
 			// random pick, into one refresh.
-			return Observable.Merge(view.ShadowRoll, view.Blinker, view.Hood, view.Pacifier, view.Cheek, view.Bandage)
+			return Observable.Merge(view.ShadowRoll, view.Blinker, view.Hood, view.Pacifier, view.Cheek, view.Bandage, view.EarMuff)
 				.ThrottleFrame(1)
 				.AsUnitObservable();
 		}

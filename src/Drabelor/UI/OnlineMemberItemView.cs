@@ -89,7 +89,7 @@ namespace Drabelor.UI
                 // RaceManager.HorseNum. It picks both the background and the text colour.
                 var frameNo = frameColors.GetFrameNo(memberData.horseNumber, Turf.RaceManager.HorseNum);
                 // The Dict lookup throws if the frame number has no entry.
-                numberImage.sprite = userHorseNumberBG.Dict[frameNo];
+                numberImage.sprite = (memberData.isUser ? userHorseNumberBG : horseNumberBG).Dict[frameNo];
             }
             if (numberText != null)
             {

@@ -71,6 +71,8 @@ namespace Drabelor.UI
                     // from the layout immediately.
                     itemView.gameObject.transform.SetParent(null);
                     Destroy(itemView.gameObject);
+                    horseViews.Remove(itemView);
+                    items.Remove(itemView.gameObject);
                     break;
                 }
             }
@@ -89,6 +91,7 @@ namespace Drabelor.UI
                 obj.transform.SetParent(null);
                 Destroy(obj);
             }
+            horseViews.Clear();
         }
 
         public void AddFrame(int from, int to)

@@ -68,9 +68,10 @@ namespace Drabelor.UI
             var seq = DOTween.Sequence();
             var pos = Mathf.Sign(targetScreen - currentScreen);
             screens[targetScreen].localPosition = Vector3.right * screenWidth * pos;
+            screens[targetScreen].gameObject.SetActive(true);
             seq.Join(screens[targetScreen].DOLocalMoveX(0, duration));
             seq.Join(screens[currentScreen].DOLocalMoveX(-screenWidth * pos, duration));
-            seq.AppendCallback(()=> {AlignScreens();});
+            seq.AppendCallback(()=> {currentScreen = targetScreen; AlignScreens(); ActivateIndicator();});
             return seq;
         }
 

@@ -99,8 +99,12 @@ namespace Drabelor.UI
 
         public void ViewRaceCard()
         {
-            // Re-syncs the card with the selected style before showing it.
-            raceCard[userHorseIndex].RunningStyle = runningStyleBox.UserSelectStyle.Value;
+            // Re-syncs the card with the selected style before showing it. With no user horse,
+            // each horse keeps its own style.
+            if (RaceManager.HorseParams.Any(h => h.UserHorse))
+            {
+                raceCard[userHorseIndex].RunningStyle = runningStyleBox.UserSelectStyle.Value;
+            }
             raceCard.IsActive = true;
         }
     }
