@@ -2,6 +2,8 @@
 
 using TMPro;
 using Turf;
+using UnityEngine;
+using UnityEngine.UI;
 
 namespace Drabelor
 {
@@ -23,5 +25,31 @@ namespace Drabelor
     public interface IJockeyInfoView : IGameObject
     {
         JockeyParam Jockey { set; }
+    }
+
+    /// <summary>
+    /// 競走馬: number and name.
+    /// </summary>
+    public class HorseInfoView : MonoBehaviour, IHorseInfoView
+    {
+        [SerializeField]
+        private Text horseNumber;
+        [SerializeField]
+        private Text horseName;
+
+        public RaceHorseParam Horse
+        {
+            set { this.horseName.text = value.Name; }
+        }
+
+        public int HorseNumber
+        {
+            set { this.horseNumber.text = value.ToString(); }
+        }
+
+        public GameObject GameObject
+        {
+            get { return this.gameObject; }
+        }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UniRx;
 using UnityEngine;
-using UnityEngine.UI;
 using static VELBEVEX.Network.Common;
 
 namespace Drabelor.UI
@@ -253,23 +252,6 @@ namespace Drabelor.UI
         public void AllPlayStackEvent()
         {
             throw new System.NotSupportedException();
-        }
-    }
-
-    /// <summary>
-    /// A line in the backlog: who said it and what.
-    /// </summary>
-    public class ConversationLogItemView : MonoBehaviour
-    {
-        [SerializeField]
-        private Text charaName;
-        [SerializeField]
-        private Text message;
-
-        public void Initialize(ConversationData log)
-        {
-            this.charaName.text = log.CharaName;
-            this.message.text = log.Message;
         }
     }
 }

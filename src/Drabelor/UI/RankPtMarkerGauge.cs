@@ -1,0 +1,9 @@
+namespace Drabelor.UI
+{
+    /// <summary>
+    /// The online rank points toward the next rank.
+    /// </summary>
+    public class RankPtMarkerGauge : RangesBasedLevelGaugeBase
+    {
+    }
+}
