@@ -122,11 +122,13 @@ public class Announcer : MonoBehaviour
     {
     }
     /// <summary>
-    /// isInComment stays true throughout, which stops Update from picking more lines. The component
-    /// waits for the voice, then the leftover text time, then a 3 second hold before IsEnd.
+    /// isAfterTheRace stops Update from picking more lines (the typing coroutine clears
+    /// isInComment while the buffer is empty). The component waits for the voice, then the
+    /// leftover text time, then a 3 second hold before IsEnd.
     /// </summary>
     IEnumerator afterTheRaceComment()
     {
+        this.isAfterTheRace = true;
         this.isInComment = true;
         if (!this.isMuteSounds)
             while (SingletonMonoBehaviour<VoicePlayer>.Instance.IsPlaying)
@@ -140,6 +142,7 @@ public class Announcer : MonoBehaviour
     }
 
     private bool isInComment = false;
+    private bool isAfterTheRace = false;
     private float current = 0;
     private float timeRemaining;
     protected void Update()
@@ -188,7 +191,7 @@ public class Announcer : MonoBehaviour
 
         // A new line is chosen only when the previous line's time has elapsed and its text has
         // finished typing.
-        if (!this.IsEnd && !this.isInComment && timeRemaining <= 0.0f)
+        if (!this.IsEnd && !this.isAfterTheRace && !this.isInComment && timeRemaining <= 0.0f)
         {
             // -1 stands for no leader distance before the race has started.
             float f1mDist = -1.0f;

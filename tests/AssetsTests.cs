@@ -74,6 +74,19 @@ namespace Tests
         }
 
         [Fact]
+        public void ASceneLoadIsToldToItsCallbacksAsToItsSubscriber()
+        {
+            Stage.Reset();
+            AssetsJob.UseSource("streaming");
+            Host.RegisterScene("demo", () => Stage.Go("Paddock"));
+            string completed = null, error = null;
+            Assert.Equal("done", AssetsJob.Wait(AssetLoader.OnLoadSceneAsObservable(Bundle, completedEvent: scene => completed = scene.name), _ => "done"));
+            Assert.Equal("demo", completed);
+            var failed = AssetsJob.Wait(AssetLoader.OnLoadSceneAsObservable("sample/nothing", errorEvent: e => error = e), _ => "done");
+            Assert.Equal("OnError: " + AssetsJob.Short(error), failed);
+        }
+
+        [Fact]
         public void UrlsFollowTheSourceAndThePlatformFolder()
         {
             Stage.Reset();
@@ -128,10 +141,11 @@ namespace Tests
         }
 
         [Fact]
-        public void NgWordPatternsExpandAfterTheOriginalEntries()
+        public void NgWordsAreNoneBeforeTheLoadAndPatternsExpandAfterTheOriginalEntries()
         {
             Stage.Reset();
             AssetsJob.UseSource("streaming");
+            Assert.Null(NgWordMaster.Instance.GetNgWordAll());
             AssetsJob.Wait(NgWordMaster.Instance.Load(), _ => "loaded");
             Assert.Equal(new[] { "ばか", "a[bc]d[ef]", "abde", "abdf", "acde", "acdf" }, Enumerable.Range(0, 6).Select(i => NgWordMaster.Instance.GetNgWordAll()[i]).ToArray());
         }

@@ -122,7 +122,7 @@ namespace Tests
         }
 
         [Fact]
-        public void MidRaceGivesEachUnreadHorseOneLineInRunningOrderThenMovesOn()
+        public void MidRaceGivesEachUnreadHorseOneLineInRunningOrderThenMovesOnOrStopsWhereNoLineIsLeft()
         {
             var cond = setUp(input("commentary.json"), 30f, out _);
             var comment = new Comment();
@@ -149,6 +149,19 @@ namespace Tests
             Assert.Equal(new[] { "ハヤテマル", "シンゲツ", "サクラフブキ" }, mid.Skip(2).Take(3).Select(l => l.Substring(0, l.IndexOfAny(new[] { '、', 'は' }))));
             Assert.Equal(new[] { "3番手", "4番手", "5番手" }, mid.Skip(2).Take(3).Select(l => l.Substring(l.Length - 3)));
             Assert.Equal("前半を終えて、ミドリノカゼはどうか", mid[5]);
+
+            // Right after the round's last line (comment 80, every horse read), a jump to the
+            // scene without lines (55) gives no line.
+            comment = new Comment();
+            cond.Sequence = 20;
+            while (comment.GetComment(cond) != null)
+            {
+            }
+            cond.Sequence = 30;
+            Assert.Equal(mid.Take(5), Enumerable.Range(0, 5).Select(_ => say(comment.GetComment(cond))));
+            cond.Sequence = 55;
+            Assert.Null(comment.GetComment(cond));
+            Assert.Null(comment.GetComment(cond));
         }
 
         [Fact]

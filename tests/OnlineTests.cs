@@ -107,7 +107,7 @@ namespace Tests
             var row = OnlineListsJob.Member();
             row.User = new Friend { Name = "Aoi", Level = 12, WearPattern = 3 };
             row.SetMemberData(new OnlineRaceMemberData { order = 1, horseNumber = 9, isUser = true });
-            Assert.Equal("Aoi Lv.12, silk silk3, order1 on orderBg1, row RGBA(255.000, 216.000, 0.000, 1.000), number 9 on userFrame8 in RGBA(0.000, 0.000, 0.000, 1.000), clubMark0, invitation mark off",
+            Assert.Equal("Aoi Lv.12, silk silk3, order1 on orderBg1, row RGBA(1.000, 0.847, 0.000, 1.000), number 9 on userFrame8 in RGBA(0.000, 0.000, 0.000, 1.000), clubMark0, invitation mark off",
                 OnlineListsJob.Show(row));
             row.SetMemberData(new OnlineRaceMemberData { order = 2, horseNumber = 9 });
             Assert.Contains("number 9 on frame8 ", OnlineListsJob.Show(row));

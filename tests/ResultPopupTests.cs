@@ -14,7 +14,7 @@ namespace Tests
     public class ResultPopupTests
     {
         [Fact]
-        public void EventPointOpensFilledCountsAfterASecondAndFiresOnceOnClose()
+        public void EventPointOpensFilledCountsUpOverTheSecondAfterASecondAndFiresOnceOnClose()
         {
             Stage.Reset();
             var popup = ResultPopupsJob.EventPoint();
@@ -25,7 +25,9 @@ namespace Tests
                 ResultPopupsJob.Texts(popup, "title", "wp", "margin", "totalWp", "nextWp"));
             Host.Run(0.9f, paced: true);
             Assert.Equal("1200", ResultPopupsJob.Text(popup, "totalWp"));
-            Host.Run(1.2f, paced: true);
+            Host.Run(0.6f, paced: true);
+            Assert.InRange(int.Parse(ResultPopupsJob.Text(popup, "totalWp")), 1201, 1499);
+            Host.Run(0.6f, paced: true);
             Assert.Equal("totalWp \"1500\", nextWp \"0\"", ResultPopupsJob.Texts(popup, "totalWp", "nextWp"));
             Assert.Equal(0, closed);
             popup.SubmitButton.OnSubmit();

@@ -41,7 +41,7 @@ namespace Tests
         }
 
         [Fact]
-        public void StoryPlaysEachLineWithItsPlateSoundsBackgroundAndChoicesThenEnds()
+        public void StoryPlaysEachLineWithItsPlateSoundsBackgroundAndChoicesWaitingForMovingCharactersThenEnds()
         {
             var s = Story();
             var ended = false;
@@ -50,10 +50,15 @@ namespace Tests
             Assert.Equal("ハナ", s.Names[0].text);
             Assert.True(s.Names[0].transform.parent.gameObject.activeSelf);
             Assert.Equal("farm", s.Background.GetComponent<UnityEngine.UI.Image>().sprite.name);
+            // Hana's place is still moving in: the tap waits until it stands by.
+            s.Controller.OnNext();
+            Assert.Equal(1, s.Controller.MessageId);
+            Assert.True(Host.RunUntil(() => !s.View.IsPlayingAnim, 60));
             s.Controller.OnNext();
             StoryJob.PlayLine(s, s.Controller.Logs.Last(), -1);
             s.Controller.OnNext();
             StoryJob.PlayLine(s, s.Controller.Logs.Last(), -1);
+            Host.RunUntil(() => !s.View.IsPlayingAnim, 60);
             Assert.Equal(new[] { "見に行く", "待つ" }, s.ChoiceTexts.Select(t => t.text));
             Assert.Equal("barn", s.Background.GetComponent<UnityEngine.UI.Image>().sprite.name);
             Assert.Single(traced, t => t.Contains("texture/BG - farm"));

@@ -11,7 +11,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// J10 the tack editor: a submit from Home, the club branch, the zoom rule, the clamping.
+    /// J10 the tack editor: a submit from Home, the club branch and its tack toggle, the zoom rule,
+    /// the clamping.
     /// </summary>
     public class TackTests
     {
@@ -59,6 +60,24 @@ namespace Tests
             Assert.Contains("変更を確定しますか？ (OK/Cancel)", TackJob.PopupText());
             TackJob.PopupButton("Cancel");
             Assert.Equal(2, GameController.Instance.Club.Cheek);
+        }
+
+        [Fact]
+        public void TheClubTackToggleAsksForTheOppositeFlagAndAFailureGivesInputAndTheToggleBack()
+        {
+            using (var server = TackJob.Server())
+            {
+                var screen = open("ClubHome");
+                server.Fail("ClubChangeHorseLooks", "maintenance");
+                TackJob.Toggle(screen).OnSubmit();
+                Assert.True(Host.RunUntil(() => server.Requests.Length == 1 && screen.GetComponent<CanvasGroup>().interactable, 600, true));
+                Assert.False(TackJob.Toggle(screen).isOn);
+                Assert.False(GameController.Instance.User.IsClubHorseLooks);
+                server.Recover("ClubChangeHorseLooks");
+                TackJob.Toggle(screen).OnSubmit();
+                Assert.True(Host.RunUntil(() => GameController.Instance.User.IsClubHorseLooks, 600, true));
+                Assert.True((bool)server.Requests.Last().Body["is_club_horse_looks"]);
+            }
         }
 
         [Fact]

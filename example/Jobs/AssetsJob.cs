@@ -40,7 +40,7 @@ namespace Example
                     Stage.Print("names " + string.Join(", ", names) + ": " + Wait(AssetLoader.OnLoadAsObservable<TextAsset>(bundle, names), a => string.Join(", ", a.Select(t => t.text).ToArray())));
                     Stage.Print("main asset: " + Wait(AssetLoader.OnLoadAsObservable<TextAsset>(bundle), a => a.text));
                     Host.RegisterScene(SceneName(bundle), () => Stage.Go("Paddock"));
-                    Stage.Print("scene: " + Wait(AssetLoader.OnLoadSceneAsObservable(bundle), _ => string.Join(", ", SceneManager.GetSceneByName(SceneName(bundle)).GetRootGameObjects().Select(g => g.name).ToArray())));
+                    Stage.Print("scene: " + Wait(AssetLoader.OnLoadSceneAsObservable(bundle, completedEvent: scene => Stage.Print("  completedEvent: " + scene.name)), _ => string.Join(", ", SceneManager.GetSceneByName(SceneName(bundle)).GetRootGameObjects().Select(g => g.name).ToArray())));
                     if (SceneManager.GetSceneByName(SceneName(bundle)).isLoaded)
                     {
                         var unloaded = false;

@@ -38,6 +38,8 @@ namespace Example
             Look("onlinerace", OnlineRaceMaster.Instance.Load(), ids, id => OnlineRaceMaster.Instance.GetRace(id));
             Look("smallhorse", SmallHorseMaster.Instance.Load(), ids, id => SmallHorseMaster.Instance.GetHorseParam(id));
             Look("stallion", StallionMaster.Instance.Load(), ids, id => StallionMaster.Instance.GetHorseParam(id));
+            Stage.Print("== ngword before its load:");
+            Stage.Print("  " + (NgWordMaster.Instance.GetNgWordAll() == null ? "none" : "a table"));
             Stage.Print("== ngword: " + AssetsJob.Wait(NgWordMaster.Instance.Load(), _ => "loaded"));
             Stage.Print("  " + string.Join(", ", NgWordMaster.Instance.GetNgWordAll().Select(p => p.Key + ": " + p.Value).ToArray()));
 

@@ -97,7 +97,9 @@ namespace Example
                 Stage.Print("opened at " + Time.time.ToString("0.00") + " s: " + Texts(popup, "title", "wp", "margin", "marginBonus", "specialBonus", "totalWp", "nextWp"));
                 Host.Run(0.9f, paced: true);
                 Stage.Print("at 0.9 s: " + Texts(popup, "totalWp", "nextWp"));
-                Host.Run(1.3f, paced: true);
+                Host.Run(0.6f, paced: true);
+                Stage.Print("at 1.5 s: " + Texts(popup, "totalWp", "nextWp"));
+                Host.Run(0.7f, paced: true);
                 Stage.Print("at 2.2 s: " + Texts(popup, "totalWp", "nextWp"));
                 popup.SubmitButton.OnSubmit();
                 popup.SubmitButton.OnSubmit();

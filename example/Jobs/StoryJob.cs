@@ -44,11 +44,16 @@ namespace Example
 
         /// <summary>
         /// Builds the conversation scene under a root of its own. The story title's Opening plays
-        /// for 2 s, then the animator goes back to Default.
+        /// for 2 s, then the animator goes back to Default; a place's entry or exit plays for 1 s,
+        /// then it stands by.
         /// </summary>
         public static Scene Build()
         {
             Host.RegisterStateLength("Opening", 2f);
+            foreach (var effect in new[] { "in", "out", "slide_in", "slide_out" })
+            {
+                Host.RegisterStateLength(effect, 1f, "standby");
+            }
             var s = new Scene();
             var root = Stage.Go("Conversation");
             root.SetActive(false);
@@ -67,6 +72,11 @@ namespace Example
             var pool = Stage.Go("CharaPool", t).transform;
             var charas = new[] { null, Chara("Chara001", pool), Chara("Chara002", pool) };
             var anchors = Enumerable.Range(0, 4).Select(i => Stage.Go("Place" + i, t).transform).ToArray();
+            var places = anchors.Select(a => a.gameObject.AddComponent<Animator>()).ToArray();
+            foreach (var place in places)
+            {
+                place.Play("standby");
+            }
             s.Background = Stage.Add<TextureLoader>("Background", t);
             s.BackLog = Stage.Add<CanvasGroup>("BackLog", t);
             s.LogContent = Stage.Go("Content", Stage.Go("Viewport", s.BackLog.transform).transform).transform;
@@ -87,7 +97,7 @@ namespace Example
                 { "selectButtonWindow", s.Choices }, { "selectText", Stage.Text("Question", s.Choices.transform) }, { "selectButtons", frames },
                 { "skipToggle", Stage.Add<Toggle>("Skip", t) }, { "logButton", Stage.Go("LogButton", t) },
                 { "charaPool", pool }, { "charaObjs", charas }, { "charaAnchors", anchors },
-                { "charaAnims", anchors.Select(a => a.gameObject.AddComponent<Animator>()).ToArray() },
+                { "charaAnims", places },
                 { "background", s.Background }, { "backLogGroup", s.BackLog }, { "logItemContent", s.LogContent }, { "logItemTemplate", logItem },
                 { "screen", Stage.Go("Screen", t) }, { "storyTitleAnim", s.TitleObj.AddComponent<Animator>() }, { "storyTitleObj", s.TitleObj },
                 { "storyTitleText", new[] { Stage.Add<TextMeshProUGUI>("Title", s.TitleObj.transform) } },
@@ -147,6 +157,13 @@ namespace Example
                     Stage.Print("  tap");
                     s.Controller.OnNext();
                     Host.Step();
+                    if (!ended && s.Controller.Logs.Last() == line)
+                    {
+                        Host.RunUntil(() => !s.View.IsPlayingAnim, 600);
+                        Stage.Print("  no next line while the characters move; they stand by at " + Time.time.ToString("0.0") + " s: tap");
+                        s.Controller.OnNext();
+                        Host.Step();
+                    }
                 }
             }
         }

@@ -65,6 +65,14 @@ namespace Example
                     }
                     else if (c["money"] == null)
                     {
+                        server.Fail("ClubChangeHorseLooks", "maintenance");
+                        Stage.Print("tap the club tack toggle while the server fails:");
+                        Toggle(screen).OnSubmit();
+                        Host.RunUntil(() => server.Requests.Length > printed, 600, true);
+                        Host.Run(0.5f, true);
+                        PrintRequests(server);
+                        server.Recover("ClubChangeHorseLooks");
+                        Stage.Print("  input back: " + screen.GetComponent<CanvasGroup>().interactable + ", club tack toggle " + (Toggle(screen).isOn ? "on" : "off"));
                         Stage.Print("tap the club tack toggle:");
                         Toggle(screen).OnSubmit();
                         Host.RunUntil(() => GameController.Instance.User.IsClubHorseLooks, 600, true);

@@ -126,7 +126,7 @@ namespace UnityEngine
             float length;
             if (!Host.StateLengths.TryGetValue(this.state, out length)) return true;
             if (Time.time - this.stateStarted < length) return false;
-            this.Play("Default");
+            this.Play(Host.StatesAfter[this.state]);
             return true;
         }
     }

@@ -19,6 +19,7 @@ namespace UnityEngine
         internal static readonly List<Action> FrameStartActions = new List<Action>();
         internal static readonly HashSet<Animator> Animators = new HashSet<Animator>();
         internal static readonly Dictionary<string, float> StateLengths = new Dictionary<string, float>();
+        internal static readonly Dictionary<string, string> StatesAfter = new Dictionary<string, string>();
 
         /// <summary>What a player would see or hear outside the texts: sounds, animator triggers,
         /// scene loads.</summary>
@@ -39,10 +40,12 @@ namespace UnityEngine
         }
 
         /// <summary>Gives animator states of this name a clip of the seconds: such a state ends by
-        /// itself and goes back to "Default", as a state with an exit time does.</summary>
-        public static void RegisterStateLength(string state, float seconds)
+        /// itself and goes on to the state after it ("Default" unless named), as a state with an
+        /// exit time does.</summary>
+        public static void RegisterStateLength(string state, float seconds, string after = "Default")
         {
             StateLengths[state] = seconds;
+            StatesAfter[state] = after;
         }
 
         /// <summary>Makes Input.GetButtonDown(button) true during the next frame.</summary>
@@ -99,6 +102,7 @@ namespace UnityEngine
             FrameStartActions.Clear();
             Animators.Clear();
             StateLengths.Clear();
+            StatesAfter.Clear();
             Traced = null;
             Input.Pressed.Clear();
             Input.Down.Clear();

@@ -16,7 +16,7 @@ namespace Drabelor.MasterData
         /// </summary>
         public NgWordMasterData.NgWordMasterDictionary GetNgWordAll()
         {
-            if (ngWordMasterData.ngWords == null)
+            if (ngWordMasterData == null || ngWordMasterData.ngWords == null)
             {
                 Debug.LogError("NgWordMaster.GetNgWordAll not found.");
                 return null;

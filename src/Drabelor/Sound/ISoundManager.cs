@@ -19,11 +19,11 @@ namespace Drabelor.Sound
         /// <summary>
         /// pause状態を表す
         /// </summary>
-        Pause = 0,
+        Pause = 1 << 1,
         /// <summary>
         /// playing状態を表す
         /// </summary>
-        Playing = 0
+        Playing = 1 << 2
     }
 
     /// <summary>

@@ -323,7 +323,7 @@ namespace Drabelor.UI
                 for (int i = 0; i < charaAnims.Length; i++)
                 {
                     var stay = charaAnims[i].GetCurrentAnimatorStateInfo(0).shortNameHash == Animator.StringToHash("standby");
-                    ret = ret && stay;
+                    ret = ret || !stay;
                 }
 
                 return ret;

@@ -51,10 +51,10 @@ namespace Drabelor.UI
 
                 float wait = 1.0f;
                 float duration = 1.0f;
-                var start = DateTime.Now;
-                // After a 1 s wait, elapsed time is sampled at the frame interval in effect at the
-                // time of the call, for 1 s. A final value equal to duration is appended so both
-                // counters always finish exactly.
+                var start = DateTime.Now.AddSeconds(wait);
+                // After a 1 s wait, the time elapsed since the wait ended is sampled at the frame
+                // interval in effect at the time of the call, for 1 s. A final value equal to
+                // duration is appended so both counters always finish exactly.
                 Observable.Concat(
                     Observable.Timer(TimeSpan.FromSeconds(wait), TimeSpan.FromSeconds(Time.deltaTime))
                     .Select(_2 => DateTime.Now - start)

@@ -279,11 +279,17 @@ namespace Drabelor.UI
 				DisableInteraction();
 				this.SetEnableInteraction(false);
 
-				// Requests the opposite of the current club tack flag. Input comes back only when
-				// the request emits.
+				// Requests the opposite of the current club tack flag. Input comes back when the
+				// request ends; a failure also puts the toggle back to the flag.
 				Club.ClubChangeHorseLooks(!User.IsClubHorseLooks)
 					.Subscribe(_ =>
 					{
+						EnableInteraction();
+						this.SetEnableInteraction(true);
+					}, err =>
+					{
+						Debug.LogError("HorseLooksSelectPresenter.ExecChangeHorseLooks failed. " + err.Message);
+						view.ChangeClubHorseLooks(true, User.IsClubHorseLooks);
 						EnableInteraction();
 						this.SetEnableInteraction(true);
 					});

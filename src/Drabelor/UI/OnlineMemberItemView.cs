@@ -80,7 +80,7 @@ namespace Drabelor.UI
             if (orderBgImage != null) { orderBgImage.sprite = orderBgSprites.Dict[(memberData.order == 1)? 1 : 2]; }
 
             //プレイヤー馬は黄色
-            if (nodeBg != null) { nodeBg.color = (memberData.isUser) ? new Color(255,216,0) : new Color(255,255,255); }
+            if (nodeBg != null) { nodeBg.color = (memberData.isUser) ? new Color(1f, 216 / 255f, 0f) : new Color(1f, 1f, 1f); }
 
             //馬番
             if (numberImage != null)

@@ -138,8 +138,8 @@ namespace Turf.Announcer
                 }
 
                 // With no line picked and the current row at comment 90, it targets the first
-                // horse not yet read.
-                if (Get(cond.TableIndex).Comment == 90)
+                // horse not yet read. No row at all (INVALID) picks nothing.
+                if (Get(cond.TableIndex)?.Comment == 90)
                 {
                     for (int index = 0; index < cond.Horses.Length; index++)
                     {

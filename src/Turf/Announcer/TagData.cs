@@ -115,7 +115,7 @@ namespace Turf.Announcer
                         case 13: index = selector.OrderArrival[0]; isA = false; break;
                         case 14: index = selector.OrderArrival[1]; isA = false; break;
                         case 15: index = selector.OrderArrival[2]; isA = false; break;
-                        case 16: index = selector.FastestHorseIndex; isA = false; break;
+                        case 16: index = selector.FastestHorseIndex; break;
                         case 17: index = selector.SpurtHorseIndex; break;
                         case 18: index = selector.FineStartIndices[0]; break;
                         case 19: index = selector.FineStartIndices[1]; break;

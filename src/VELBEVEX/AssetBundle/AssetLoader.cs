@@ -154,10 +154,12 @@ namespace VELBEVEX.AssetBundle
 
 				Loader.LoadScene(assetBundleName, assetName, sceneMode, obj =>
 				{
+					if (completedEvent != null) completedEvent(obj);
 					observer.OnNext(Unit.Default);
 					observer.OnCompleted();
 				}, err =>
 				{
+					if (errorEvent != null) errorEvent(err);
 					observer.OnError(new Exception(err));
 				});
 
