@@ -101,6 +101,7 @@ namespace Example
                 while (!story.Controller.IsEnd)
                 {
                     StoryJob.PlayLine(story, story.Controller.Logs.Last(), -1);
+                    Host.RunUntil(() => !story.View.IsPlayingAnim, 600);
                     story.Controller.OnNext();
                 }
                 Stage.Print("  story ended; the Conversation scene unloads");
