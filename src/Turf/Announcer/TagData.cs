@@ -51,7 +51,7 @@ namespace Turf.Announcer
             return texts;
         }
 
-        static Dictionary<string, int> ddk;
+        static Dictionary<string, int> horseNameTags;
         /// <summary>
         /// タグの指し示す馬名情報
         /// </summary>
@@ -62,11 +62,11 @@ namespace Turf.Announcer
             int index = -1;
             if (str != null)
             {
-                if (ddk == null)
+                if (horseNameTags == null)
                 {
                     // The numbers only select switch cases below, and keys ending in b choose the
                     // B name form. The dictionary is built once and shared by all instances.
-                    ddk = new Dictionary<string, int>(21) {
+                    horseNameTags = new Dictionary<string, int>(21) {
                         {"t",       0 },
                         {"tb",      1 },
                         {"ti",      2 },
@@ -91,7 +91,7 @@ namespace Turf.Announcer
                     };
                 }
                 int key;
-                if (ddk.TryGetValue(str, out key))
+                if (horseNameTags.TryGetValue(str, out key))
                 {
                     switch (key)
                     {
@@ -147,7 +147,8 @@ namespace Turf.Announcer
         /// </summary>
         private List<TextInf> replace(string str)
         {
-            // Horse names are tried first, so a fixed tag name must never also be a ddk key.
+            // Horse names are tried first, so a fixed tag name must never also be a horseNameTags
+            // key.
             List<TextInf> listHorse = replaceHorseName(ref str);
             if (listHorse.Any())
             {
