@@ -194,12 +194,12 @@ public class Announcer : MonoBehaviour
         if (!this.IsEnd && !this.isAfterTheRace && !this.isInComment && timeRemaining <= 0.0f)
         {
             // -1 stands for no leader distance before the race has started.
-            float f1mDist = -1.0f;
+            float firstHorseDistance = -1.0f;
             if (this.isStartableRace == true)
-                f1mDist = this.racingClass.GetFirstHorseDistance();
+                firstHorseDistance = this.racingClass.GetFirstHorseDistance();
 
             this.cond.Horses = racingClass.GetHorseDistanceArray();
-            this.cond.Distance = f1mDist;
+            this.cond.Distance = firstHorseDistance;
             this.cond.Time = racingClass.CurrentTime;
             // Read before Next advances the sequence. If sequence 80 yields nothing more, the
             // wrap-up starts.
