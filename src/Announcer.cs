@@ -101,8 +101,8 @@ public class Announcer : MonoBehaviour
         // for a 2000 race.
         var seqCond = new Turf.Announcer.Sequencer.SequenceCondition()
         {
-            Distance34Corner = (float)Turf.RaceManager.RaceParam.Distance - this.course.GetRemain34Corner(),
-            DistanceHomeStretch = (float)Turf.RaceManager.RaceParam.Distance - this.course.GetRemainHomeStretch(),
+            Distance34Corner = Turf.RaceManager.RaceParam.Distance - this.course.GetRemain34Corner(),
+            DistanceHomeStretch = Turf.RaceManager.RaceParam.Distance - this.course.GetRemainHomeStretch(),
             DistanceFinal = Turf.RaceManager.RaceParam.Distance - 200,
             DistanceFinish = Turf.RaceManager.RaceParam.Distance,
         };
