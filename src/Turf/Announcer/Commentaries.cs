@@ -29,7 +29,7 @@ namespace Turf.Announcer
             table = new List<XlsxData>();
             dochuTable = new List<XlsxData>(); //道中演出だけに絞ったデータ保持用
             var count = Source.Count();
-            var num = 0;
+            var index = 0;
             var i = 0;
             //3件ずつ拾って、ランダムで取得する
             for (i = 0; i < count; i += 3)
@@ -38,18 +38,18 @@ namespace Turf.Announcer
                 // Only the first row of each group decides whether the group is Dochu.
                 if (Source[i].Comment != (int)CommentID.Dochu) // 道中以外
                 {
-                    table.Add(new XlsxData(num++, Source[i + ram]));
+                    table.Add(new XlsxData(index++, Source[i + ram]));
                 } 
                 else // 道中の場合は、どちらかが取得が確定
                 {
                     // This adds three entries, rotating the offset. With ram 0 the rows are i,
                     // i+1, i; with ram 1 they are i+1, i, i+1.
-                    var cnttop = num;
-                    table.Add(new XlsxData(num++, Source[i + ram])); //値が２回更新されてもいい
+                    var cnttop = index;
+                    table.Add(new XlsxData(index++, Source[i + ram])); //値が２回更新されてもいい
                     ram = (ram + 1) % 2;
-                    table.Add(new XlsxData(num++, Source[i + ram])); //値が２回更新されてもいい
+                    table.Add(new XlsxData(index++, Source[i + ram])); //値が２回更新されてもいい
                     ram = (ram + 1) % 2;
-                    table.Add(new XlsxData(num++, Source[i + ram])); //値が２回更新されてもいい
+                    table.Add(new XlsxData(index++, Source[i + ram])); //値が２回更新されてもいい
                     // This holds the same object as table[cnttop], not a copy.
                     dochuTable.Add(table[cnttop]);
                 }
