@@ -10,7 +10,7 @@ namespace Turf
 
 		int[] HorseFrameNum { get; }
 		
-		int[] HorseMotioNnum { get; }
+		int[] HorseMotionNum { get; }
 
 		int[] SpurtFrame { get; }
 

@@ -50,7 +50,7 @@ namespace Turf
 
 		public int[] HorseFrameNum { get; private set; }
 
-		public int[] HorseMotioNnum { get; private set; }
+		public int[] HorseMotionNum { get; private set; }
 
 		public int[] SpurtFrame { get; private set; }
 
