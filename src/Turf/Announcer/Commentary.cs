@@ -93,9 +93,9 @@ namespace Turf.Announcer
 
             if (cond.Comment == 70 || cond.Comment == 120)
             {
-                cond.Comment = 80;
+                cond.Comment = (int)CommentID.Dochu;
             }
-            if (cond.Comment == 80)
+            if (cond.Comment == (int)CommentID.Dochu)
             {
                 for (int index = 0; index < cond.Horses.Length; index++)
                 {
