@@ -156,7 +156,7 @@ namespace Turf.Announcer
                 var margins = RaceManager.RunningRecord.GetAllHorseMargin();
                 for (int i = 0; i < RaceManager.RaceParam.HorseNum; i++)
                 {
-                    if (orders[i] == 1 && margins[i] <= 2)  //2番目のウマで鼻差
+                    if (orders[i] == (int)Rank.First && margins[i] <= (int)MarginId.Hana)  //2番目のウマで鼻差
                     {
                         return true;
                     }
