@@ -308,7 +308,7 @@ namespace VELBEVEX.Network
 		}
 	}
 
-	// Commands that the first commit names only in signatures.
+	// Commands that the game names only in signatures.
 	public class ClubEntry : CommandBase { public class ResponseBody { public class BasicData { } } }
 	public class ClubGachaExecution : CommandBase { }
 	public class ClubInvest : CommandBase { }
