@@ -71,23 +71,23 @@ namespace Drabelor.MasterData
             string startStr = string.Empty;
             string endStr = string.Empty;
 
-            int number = str.IndexOf("[");
-            int number2 = str.IndexOf("]");
+            int openIndex = str.IndexOf("[");
+            int closeIndex = str.IndexOf("]");
 
-            if (0 <= number)
+            if (0 <= openIndex)
             {
-                for (int i = 0; i < number; i++)
+                for (int i = 0; i < openIndex; i++)
                 {
                     startStr = startStr + str[i].ToString();
                 }
 
                 // Each single character between the brackets is one alternative.
-                for (int i = number + 1; i < number2; i++)
+                for (int i = openIndex + 1; i < closeIndex; i++)
                 {
                     subStrs.Add(str[i].ToString());
                 }
 
-                for (int i = number2 + 1; i < str.Length; i++)
+                for (int i = closeIndex + 1; i < str.Length; i++)
                 {
                     endStr = endStr + str[i].ToString();
                 }
