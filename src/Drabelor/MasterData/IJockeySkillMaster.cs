@@ -18,8 +18,8 @@ namespace Drabelor.MasterData
         /// <summary>
         /// 指定したIDの騎手スキルのマスターパラメータを追加する
         /// </summary>
-        /// <param name="sillId"></param>
+        /// <param name="skillId"></param>
         /// <param name="skill"></param>
-        void Add(int sillId, JockeySkillParam skill);
+        void Add(int skillId, JockeySkillParam skill);
     }
 }
