@@ -109,10 +109,10 @@ namespace Drabelor
             UserSelectStyle.Subscribe(SetUserRunningStyle).AddTo(this);
             // Toggle index i maps to style i + 1. Picking a toggle only updates the comment and
             // the pending choice; the choice is committed in OnSubmit.
-            runningStyleToggle.AsIndexObservable().Subscribe(style => {
+            runningStyleToggle.AsIndexObservable().Subscribe(index => {
                 clickSound();
-                updateComment((RunningStyle)(style + 1));
-                selectedStyle = (RunningStyle)(style + 1);
+                updateComment((RunningStyle)(index + 1));
+                selectedStyle = (RunningStyle)(index + 1);
             }).AddTo(this);
 
             if (!TutorialManager.Instance.Ends())
