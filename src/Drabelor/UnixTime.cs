@@ -59,7 +59,7 @@ namespace Drabelor
         /// <param name="unixTime">Unix time.</param>
         public static DateTime FromUnixTime(int unixTime)
         {
-            return UnixEpoch.AddSeconds((int)unixTime).ToLocalTime();
+            return UnixEpoch.AddSeconds(unixTime).ToLocalTime();
         }
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace Drabelor
         {
             // A float keeps about seven significant digits, so present-day second counts can be
             // off by about a minute.
-            return UnixEpoch.AddSeconds((float)unixTime).ToLocalTime();
+            return UnixEpoch.AddSeconds(unixTime).ToLocalTime();
         }
 
     }
