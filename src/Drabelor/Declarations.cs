@@ -1,7 +1,7 @@
 #pragma warning disable 1591
 using System;
 
-// Types of the game that the first commit names only in signatures: declared so that it builds,
+// Types of the game that the code names only in signatures: declared so that it builds,
 // with no members, since no job reads them.
 namespace Drabelor
 {
@@ -90,7 +90,7 @@ namespace Drabelor.Purchasing
     public static class PurchasingExtension { }
 }
 
-// Namespaces of the game that a first-commit file names in a `using` and takes nothing from.
+// Namespaces of the game that a file names in a `using` and takes nothing from.
 namespace Drabelor.GameSystem.IO { }
 namespace Drabelor.Server { }
 namespace Drabelor.UnityUtil { }
