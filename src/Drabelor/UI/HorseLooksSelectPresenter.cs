@@ -141,8 +141,7 @@ namespace Drabelor.UI
 			view.ShadowRoll.Value = UnityEngine.Random.Range(1, 16);
 			view.Bandage.Value = UnityEngine.Random.Range(1, 16);
 			view.Blinker.Value = UnityEngine.Random.Range(1, 3);
-			int rnd = UnityEngine.Random.Range(1, 16);
-			view.Hood.Value = rnd;
+			view.Hood.Value = UnityEngine.Random.Range(1, 16);
 			isUserSelecting = true;
 		}
 
