@@ -181,20 +181,20 @@ namespace Drabelor.UI
                 .Select(_ => OnlineHorses.Select(h => h.Value).ToArray())
                 .Subscribe(horses => {
                     print(horses.Length);
-                    // i gives 1-based numbers in dictionary order. num keeps each horse's own
+                    // i gives 1-based numbers in dictionary order. number keeps each horse's own
                     // number for the dialog. A duplicate horse makes ToDictionary throw.
                     int i = 0; paramViews = horses.ToDictionary(h => h, h =>
                    {
                        var view = Instantiate(horseViewTemplate, horseSelect.content, false);
-                       var num = i += 1;
-                       view.Number = num;
+                       var number = i += 1;
+                       view.Number = number;
                        view.Initialize(h);
                        // After building, horse refers to the last horse in the list until a button
                        // is pressed.
                        this.horse = h;
                        view.Button.OnClickAsObservable().Do(_ =>
                        {
-                           horseViewInDialog.Number = num;
+                           horseViewInDialog.Number = number;
                            horseViewInDialog.Initialize(h);
                            DisableInteraction();
                            this.horse = h;
