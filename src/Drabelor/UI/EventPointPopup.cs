@@ -57,7 +57,7 @@ namespace Drabelor.UI
                 // duration is appended so both counters always finish exactly.
                 Observable.Concat(
                     Observable.Timer(TimeSpan.FromSeconds(wait), TimeSpan.FromSeconds(Time.deltaTime))
-                    .Select(_2 => DateTime.Now - start)
+                    .Select(__ => DateTime.Now - start)
                     .TakeWhile(x => x <= TimeSpan.FromSeconds(duration))
                     .Select(x => (float)(x.TotalMilliseconds / 1000.0)),Observable.Return(duration))
                 .Subscribe(x =>
