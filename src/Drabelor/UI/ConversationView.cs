@@ -443,8 +443,8 @@ namespace Drabelor.UI
 
             // A Continue effect is still showing when the next line arrives, so it is sent back to
             // Default.
-            var stay = storyTitleAnim.GetCurrentAnimatorStateInfo(0).shortNameHash;
-            if (stay == Animator.StringToHash("Continue"))
+            var stateHash = storyTitleAnim.GetCurrentAnimatorStateInfo(0).shortNameHash;
+            if (stateHash == Animator.StringToHash("Continue"))
             {
                 storyTitleAnim.SetTrigger("Default");
             }
